@@ -27,7 +27,7 @@ public partial class UsedGuesses : Node
         letters = new LineEdit[26];
         for (int i = 0; i < 26; i++)
         {
-            letters[i] = GetChild<LineEdit>(i, false);
+            letters[i] = GetChild<LineEdit>(i);
             letters[i].Modulate = new Color(1f, 1f, 1f);
         }
 

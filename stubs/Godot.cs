@@ -33,7 +33,7 @@ namespace Godot
 		}
 
 		public List<Node> GetChildren() => children;
-		public T GetChild<T>(int idx, bool includeInternal) where T : Node => (T)children[idx];
+		public T GetChild<T>(int idx) where T : Node => (T)children[idx];
 
 		public T GetNode<T>(NodePath path) where T : Node
 		{
